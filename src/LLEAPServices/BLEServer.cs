@@ -1,8 +1,4 @@
-using Zalrevel.COM;
 using DaltaRix.Wlan;
-using LLEAP.Core.Utilities;
-using LLEAP.Core.Wlan;
-using LLEAP.Extensions.BLE;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +7,6 @@ using System.Threading.Tasks;
 using Windows.Devices.Bluetooth;
 using Windows.Devices.Bluetooth.Advertisement;
 using Windows.Devices.Bluetooth.GenericAttributeProfile;
-using Windows.Devices.Radios;
 using Windows.Storage.Streams;
 
 namespace LLEAPServices

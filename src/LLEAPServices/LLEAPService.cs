@@ -14,6 +14,7 @@ using System.Threading.Tasks;
 using UnifiedTools;
 using DaltaRix.Wlan;
 using Google.Protobuf.WellKnownTypes;
+using Enum = System.Enum;
 using static LLEAPServices.NetworkInterfacesReply.Types;
 
 namespace LLEAPServices
@@ -29,6 +30,9 @@ namespace LLEAPServices
     {
         private const int maxSSIDRecords = 32;
         private static SSIDRecord[] ssidRecords = new SSIDRecord[maxSSIDRecords];   // Max 32 SSIDs defined. Index 1 is highest priority
+
+        // What a phone writes to the Authentication characteristic to be let in
+        internal static readonly Guid AuthKey = new Guid("3f0c8e52-7a1d-4b6e-9c24-d58a1f6e0b97");
 
         internal static bool AddSSID(int index, string SSID)
         {
@@ -182,7 +186,7 @@ namespace LLEAPServices
                             return Task.FromResult(new LaunchReply { LaunchResult = LaunchReply.Types.LaunchResult.AlreadyRunningAppCouldNotBeStopped, ErrMessage = $"Launching {request.AppId.ToString()} failed since already running app failed to stop." });
                     }
 
-                    if (Launcher.Launch(application + " " + request.Arguments, out string res_message))
+                    if (Launcher.Launch("\"" + application + "\" " + request.Arguments, out string res_message))
                         return Task.FromResult(new LaunchReply { LaunchResult = LaunchReply.Types.LaunchResult.Ok });
                     else
                         return Task.FromResult(new LaunchReply {  LaunchResult = LaunchReply.Types.LaunchResult.AppFailedToStart, ErrMessage = $"Launching {request.AppId.ToString()} failed: {res_message}" });
@@ -463,7 +467,8 @@ namespace LLEAPServices
                 
                 Process p = new Process();
                 p.StartInfo.UseShellExecute = true;
-                p.StartInfo.Verb = "runas";
+                if (OperatingSystem.IsWindows())
+                    p.StartInfo.Verb = "runas";     // Elevation is Windows' own; elsewhere .NET refuses every verb but "open"
                 p.StartInfo.FileName = "Powershell.exe";
 
                 string cmd_parameter = @"if ((Get-NetAdapterBinding -Name '$NAME$' -ComponentID ms_tcpip6).Enabled) {Disable-NetAdapterBinding -Name '$NAME$' -ComponentID ms_tcpip6 ; Enable-NetAdapterBinding -Name '$NAME$' -ComponentID ms_tcpip6} else {Enable-NetAdapterBinding -Name '$NAME$' -ComponentID ms_tcpip6 ; Disable-NetAdapterBinding -Name '$NAME$' -ComponentID ms_tcpip6}";  

@@ -134,6 +134,21 @@ namespace LLEAPServices
             // Console.ReadLine returns.
             var _ = host.RunAsync();
 
+            var mdns = new MdnsHandler();
+            mdns.Start();
+            // Advertise the new addresses, unless a change is expected and is to be passed over
+            NetworkChange.NetworkAddressChanged += (sender, e) =>
+            {
+                if (Synchronizer.IgnoreNetworkChange)
+                    Synchronizer.StopIgnoreNetworkChange();
+                else
+                    mdns.Start();
+            };
+
+            var bleServer = new BLEServer();
+            bleServer.Create().Wait();
+            var __ = bleServer.Advertise();
+
             Console.ReadLine();
         }
 

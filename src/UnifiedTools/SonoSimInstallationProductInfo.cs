@@ -175,7 +175,8 @@ namespace UnifiedTools
             {
                 startInfo.FileName = _tool;
                 startInfo.Arguments = arguments;
-                startInfo.Verb = "runas";
+                if (OperatingSystem.IsWindows())
+                    startInfo.Verb = "runas";     // Elevation is Windows' own; elsewhere .NET refuses every verb but "open"
                 startInfo.UseShellExecute = true;
                 startInfo.RedirectStandardOutput = false;
                 startInfo.CreateNoWindow = false;
