@@ -415,6 +415,8 @@ namespace LLEAPServices
                         if (request.Option == GattWriteOption.WriteWithResponse) request.Respond();
                     }
                 }
+                else
+                    command = DataReader.FromBuffer(request.Value).ReadByte();  // A refusal names the command too
                 var writer = new DataWriter();
                 if (success)
                 {

@@ -94,8 +94,7 @@ namespace LLEAPServices.Tests
             Assert.Equal(("LabNet", "nurse", "correct-horse-battery"), (record.SSID, record.UserName, record.PW));
             Assert.Equal(new byte[] { 0x80, 0x0A, 0x80 }, await Command(phone, 0x0A, 0));
             Assert.Equal(new byte[] { 0x81, 0x07, 1 }, await Command(phone, 0x07, 1));
-            // An unauthenticated write is not read, so the command echoed is 0x00
-            Assert.Equal(new byte[] { 0x81, 0x00, 1 }, await Command(new GattSession(Guid.NewGuid().ToString()), 0x04, 1));
+            Assert.Equal(new byte[] { 0x81, 0x04, 1 }, await Command(new GattSession(Guid.NewGuid().ToString()), 0x04, 1));
             Assert.Same(record, SSIDRecordManager.GetRecord(1));
 
             Assert.Equal(new byte[] { 0x80, 0x04, 1 }, await Command(phone, 0x04, 1));
