@@ -5,6 +5,7 @@
 // process that way and Process.GetProcessesByName relies on it. The child gets its Windows command
 // line in the environment variable LLEAP_COMMANDLINE, which the wmic stand-in reports.
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -43,6 +44,9 @@ namespace LLEAPServices
     internal static class NativeMethods
     {
         private const int ERROR_FILE_NOT_FOUND = 2;
+        private const int ERROR_ACCESS_DENIED = 5;
+        private const int ERROR_BAD_EXE_FORMAT = 193;
+        private const int EACCES = 13;
         private static readonly IntPtr someHandle = new IntPtr(1);
 
         public static uint WTSGetActiveConsoleSessionId()
@@ -119,7 +123,17 @@ namespace LLEAPServices
 
             ProcessStartInfo startInfo = new ProcessStartInfo(link, arguments.Trim()) { UseShellExecute = false };
             startInfo.Environment["LLEAP_COMMANDLINE"] = commandLine;
-            Process process = Process.Start(startInfo);
+            Process process;
+            try
+            {
+                process = Process.Start(startInfo);
+            }
+            catch (Win32Exception e)
+            {
+                // A file that may not be run, or is no program, as Windows answers them
+                Marshal.SetLastPInvokeError(e.NativeErrorCode == EACCES ? ERROR_ACCESS_DENIED : ERROR_BAD_EXE_FORMAT);
+                return false;
+            }
 
             processInformation.dwProcessId = (uint)process.Id;
             processInformation.hProcess = someHandle;
