@@ -6,6 +6,7 @@
 // key empty for an open network). Profiles and the joined network last as long as the process.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -126,6 +127,8 @@ namespace DaltaRix.Wlan
                 public int Dbm;
             }
 
+            private const int ERROR_BAD_PROFILE = 1206;
+
             public Guid InterfaceGuid { get; } = new Guid("6c1f7d3e-2b7a-4d3c-9a51-0e8f2c4b1a01");
 
             public string InterfaceName { get; } = "Wi-Fi";
@@ -171,11 +174,17 @@ namespace DaltaRix.Wlan
             }
 
             /// <summary>
-            /// Keeps the WLANProfile XML under the profile's name.
+            /// Keeps the WLANProfile XML under the profile's name. A profile whose authentication the
+            /// profile schema does not name is refused, as Windows refuses it.
             /// </summary>
             public void SetProfile(Wlan.WlanProfileFlags flags, string profileXml, bool overwrite)
             {
-                string name = Element(XDocument.Parse(profileXml), "name");
+                XDocument profile = XDocument.Parse(profileXml);
+                string authentication = Element(profile, "authentication");
+                if (!new[] { "open", "shared", "WPA", "WPAPSK", "WPA2", "WPA2PSK", "WPA3", "WPA3SAE", "WPA3ENT", "WPA3ENT192", "OWE" }.Contains(authentication))
+                    throw new Win32Exception(ERROR_BAD_PROFILE, "The profile's authentication is not one that the profile schema names: " + authentication);
+
+                string name = Element(profile, "name");
                 if (overwrite || !profiles.ContainsKey(name))
                     profiles[name] = profileXml;
             }

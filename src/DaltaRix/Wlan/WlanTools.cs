@@ -163,7 +163,7 @@ namespace DaltaRix.Wlan
                     return "WPA";
 
                 case Wlan.Dot11AuthAlgorithm.WPA_PSK:
-                    return "WPA_PSK";
+                    return "WPAPSK";
 
                 default:
                     throw new ApplicationException(String.Format("Unable to write authentication algorithm to profile: '{0}'", auth.ToString()));
