@@ -28,7 +28,7 @@ namespace Microsoft.Win32
         }
     }
 
-    public sealed class RegistryKey
+    public sealed class RegistryKey : IDisposable
     {
         private readonly string path;
 
@@ -75,6 +75,11 @@ namespace Microsoft.Win32
 
         public void Close()
         {
+        }
+
+        public void Dispose()
+        {
+            Close();
         }
 
         /// <summary>

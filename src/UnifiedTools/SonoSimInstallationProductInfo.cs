@@ -2,6 +2,7 @@ namespace UnifiedTools
 {
     using Microsoft.Win32;
     using System;
+    using System.ComponentModel;
     using System.Diagnostics;
     using System.Diagnostics.Tracing;
     using System.IO;
@@ -18,6 +19,7 @@ namespace UnifiedTools
     {
         private const string _toolRegistry = "HKEY_CURRENT_USER\\Software\\SonoSim\\SonoSimController";
         private const string _productName = "SonoSim";
+        private const int ERROR_CANCELLED = 1223;
         private readonly object _toolLock = new object();
 
         private string _tool;
@@ -113,9 +115,9 @@ namespace UnifiedTools
 
         /// <summary>
         /// Runs the tool and returns its stdout lines concatenated with no separators, or null on a
-        /// non-zero exit. Returns null without running the tool under NetworkRunner,
-        /// NetworkSelector or /showproductinstall. An elevated run uses the shell "runas" verb, so
-        /// no output is captured and the result is "" on success.
+        /// non-zero exit or a declined elevation prompt. Returns null without running the tool
+        /// under NetworkRunner, NetworkSelector or /showproductinstall. An elevated run uses the
+        /// shell "runas" verb, so no output is captured and the result is "" on success.
         /// </summary>
         protected string ExecuteTool(string arguments, bool elevate = false)
         {
@@ -184,30 +186,43 @@ namespace UnifiedTools
             }
 
             string res = "";
-            Process itemProcess = Process.Start(startInfo);
+            Process itemProcess;
 
-            if (elevate)
+            try
             {
-                itemProcess.WaitForExit();
+                itemProcess = Process.Start(startInfo);
             }
-            else
+            catch (Win32Exception ex) when (ex.NativeErrorCode == ERROR_CANCELLED)
             {
-                // Output is read fully before WaitForExit, so a full stdout pipe cannot block the
-                // child process.
-                while (!itemProcess.StandardOutput.EndOfStream)
-                {
-                    res += itemProcess.StandardOutput.ReadLine();
-                }
-
-                itemProcess.WaitForExit();
-            }
-
-            if (itemProcess.ExitCode != 0)
-            {
+                // The user declined the elevation prompt
                 return null;
             }
 
-            return res;
+            using (itemProcess)
+            {
+                if (elevate)
+                {
+                    itemProcess.WaitForExit();
+                }
+                else
+                {
+                    // Output is read fully before WaitForExit, so a full stdout pipe cannot block the
+                    // child process.
+                    while (!itemProcess.StandardOutput.EndOfStream)
+                    {
+                        res += itemProcess.StandardOutput.ReadLine();
+                    }
+
+                    itemProcess.WaitForExit();
+                }
+
+                if (itemProcess.ExitCode != 0)
+                {
+                    return null;
+                }
+
+                return res;
+            }
         }
 
         public override bool InitializeAutoUpdate(bool startInConfigure = false)
@@ -334,7 +349,7 @@ namespace UnifiedTools
             try
             {
                 // Null or non-numeric output gives 0.
-                return Int32.Parse(ExecuteTool("--upgrade-download-size"));
+                return Int64.Parse(ExecuteTool("--upgrade-download-size"));
             }
             catch
             {

@@ -137,13 +137,13 @@ namespace UnifiedTools
                             search = search.Substring("HKEY_LOCAL_MACHINE\\".Length);
                         }
 
-                        Microsoft.Win32.RegistryKey subKeys = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(search);
+                        using Microsoft.Win32.RegistryKey subKeys = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(search);
 
                         // The first subkey that matches wins. A subkey whose value is not a string
                         // is skipped by its own catch.
                         foreach (var subKeyName in subKeys.GetSubKeyNames())
                         {
-                            var subKey = subKeys.OpenSubKey(subKeyName);
+                            using var subKey = subKeys.OpenSubKey(subKeyName);
 
                             try
                             {
@@ -303,11 +303,15 @@ namespace UnifiedTools
                 }
 
                 // Each URL gets a fresh random query parameter, added with "?" or appended to an
-                // existing query, so caches do not return a stale file. For example, "a.txt"
-                // becomes "a.txt?rnd=<guid>" and "a.txt?x=1" becomes "a.txt?x=1rnd=<guid>".
+                // existing query with "&", so caches do not return a stale file. For example, "a.txt"
+                // becomes "a.txt?rnd=<guid>" and "a.txt?x=1" becomes "a.txt?x=1&rnd=<guid>".
                 if (!this.updateVersionURL.Contains("?"))
                 {
                     this.updateVersionURL += "?";
+                }
+                else
+                {
+                    this.updateVersionURL += "&";
                 }
 
                 this.updateVersionURL += "rnd=" + Guid.NewGuid().ToString();
@@ -316,6 +320,10 @@ namespace UnifiedTools
                 {
                     this.updateURL += "?";
                 }
+                else
+                {
+                    this.updateURL += "&";
+                }
 
                 this.updateURL += "rnd=" + Guid.NewGuid().ToString();
 
@@ -323,12 +331,20 @@ namespace UnifiedTools
                 {
                     this.fullUpdaterVersionURL += "?";
                 }
+                else
+                {
+                    this.fullUpdaterVersionURL += "&";
+                }
 
                 this.fullUpdaterVersionURL += "rnd=" + Guid.NewGuid().ToString();
 
                 if (!this.fullUpdaterURL.Contains("?"))
                 {
                     this.fullUpdaterURL += "?";
+                }
+                else
+                {
+                    this.fullUpdaterURL += "&";
                 }
 
                 this.fullUpdaterURL += "rnd=" + Guid.NewGuid().ToString();
@@ -344,17 +360,17 @@ namespace UnifiedTools
                         string verStr = (string)(versionKey.GetValue("Version").ToString());
                         this.sCurrentVersion = verStr;
 
-                        // A version ending in "." gets a trailing 0. Anything from "_" onward is
-                        // cut off, and leading non-digits are skipped. For example, "v1.2._beta"
+                        // Anything from "_" onward is cut off, then a version ending in "." gets a
+                        // trailing 0, and leading non-digits are skipped. For example, "v1.2._beta"
                         // becomes "1.2.0".
-                        if (verStr.Trim().EndsWith("."))
-                        {
-                            verStr = verStr.Trim() + "0\r\n";
-                        }
-
                         if (verStr.Contains("_"))
                         {
                             verStr = verStr.Substring(0, verStr.IndexOf("_"));
+                        }
+
+                        if (verStr.Trim().EndsWith("."))
+                        {
+                            verStr = verStr.Trim() + "0\r\n";
                         }
 
                         int firstNum = verStr.IndexOfAny(new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' });
@@ -364,6 +380,8 @@ namespace UnifiedTools
                     catch (Exception ex)
                     {
                     }
+
+                    versionKey.Close();
                 }
 
                 // If the Version value is missing or unparsable, currentVersion is still 0.0, so
@@ -379,14 +397,14 @@ namespace UnifiedTools
                             string verStr = (string)(versionKey.GetValue("DisplayVersion").ToString());
                             this.sCurrentVersion = verStr;
 
-                            if (verStr.Trim().EndsWith("."))
-                            {
-                                verStr = verStr.Trim() + "0\r\n";
-                            }
-
                             if (verStr.Contains("_"))
                             {
                                 verStr = verStr.Substring(0, verStr.IndexOf("_"));
+                            }
+
+                            if (verStr.Trim().EndsWith("."))
+                            {
+                                verStr = verStr.Trim() + "0\r\n";
                             }
 
                             int firstNum = verStr.IndexOfAny(new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' });
@@ -397,6 +415,8 @@ namespace UnifiedTools
                         catch (Exception ex)
                         {
                         }
+
+                        versionKey?.Close();
                     }
                 }
 
