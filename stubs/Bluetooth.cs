@@ -1,10 +1,12 @@
 // Stand-in for the WinRT types of Bluetooth LE (Windows.Devices.Bluetooth and its Advertisement and
 // GenericAttributeProfile namespaces) and of Windows.Storage.Streams that BLEServer uses, with only
 // the members that it calls. This machine has no Bluetooth radio: the default adapter supports the
-// peripheral role, and the stand-in also plays the phone. GattServiceProvider.Advertised lists the
-// service providers that started advertising; on a characteristic, ReadAsync and WriteAsync act as a
-// client session, raising ReadRequested or WriteRequested and waiting until the handler completes
-// its deferral, and Notifications holds what was notified; GattSession.Close ends a session.
+// peripheral role (there is none while the environment variable LLEAP_NO_BLUETOOTH is set), and the
+// stand-in also plays the phone. GattServiceProvider.Advertised lists the service providers that
+// started advertising; on a characteristic, ReadAsync and WriteAsync act as a client session,
+// raising ReadRequested or WriteRequested and waiting until the handler completes its deferral (a
+// write that needs encryption, from a session over a plain link, is refused first), and
+// Notifications holds what was notified; GattSession.Close ends a session.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,9 +44,12 @@ namespace Windows.Devices.Bluetooth
     {
         public bool IsPeripheralRoleSupported => true;
 
+        /// <summary>
+        /// Null when the PC has no Bluetooth adapter, as Windows answers.
+        /// </summary>
         public static Task<BluetoothAdapter> GetDefaultAsync()
         {
-            return Task.FromResult(new BluetoothAdapter());
+            return Task.FromResult(Environment.GetEnvironmentVariable("LLEAP_NO_BLUETOOTH") == null ? new BluetoothAdapter() : null);
         }
     }
 
@@ -111,7 +116,8 @@ namespace Windows.Devices.Bluetooth.GenericAttributeProfile
 
     public enum GattProtectionLevel
     {
-        Plain = 0
+        Plain = 0,
+        EncryptionRequired = 2
     }
 
     public enum GattWriteOption
@@ -193,6 +199,7 @@ namespace Windows.Devices.Bluetooth.GenericAttributeProfile
     {
         public GattCharacteristicProperties CharacteristicProperties { get; set; }
         public GattProtectionLevel ReadProtectionLevel { get; set; }
+        public GattProtectionLevel WriteProtectionLevel { get; set; }
         public string UserDescription { get; set; }
     }
 
@@ -210,11 +217,13 @@ namespace Windows.Devices.Bluetooth.GenericAttributeProfile
         {
             Uuid = uuid;
             CharacteristicProperties = parameters.CharacteristicProperties;
+            WriteProtectionLevel = parameters.WriteProtectionLevel;
             UserDescription = parameters.UserDescription;
         }
 
         public Guid Uuid { get; }
         public GattCharacteristicProperties CharacteristicProperties { get; }
+        public GattProtectionLevel WriteProtectionLevel { get; }
         public string UserDescription { get; }
 
         public event TypedEventHandler<GattLocalCharacteristic, GattReadRequestedEventArgs> ReadRequested;
@@ -248,10 +257,14 @@ namespace Windows.Devices.Bluetooth.GenericAttributeProfile
         }
 
         /// <summary>
-        /// A client's write: true when the WriteRequested handler responded.
+        /// A client's write: true when the WriteRequested handler responded. Over a plain link, a
+        /// write that needs encryption is refused without raising WriteRequested, as Windows refuses it.
         /// </summary>
         public async Task<bool> WriteAsync(GattSession session, byte[] value, GattWriteOption option = GattWriteOption.WriteWithResponse)
         {
+            if (WriteProtectionLevel == GattProtectionLevel.EncryptionRequired && !session.Encrypted)
+                return false;
+
             var args = new GattWriteRequestedEventArgs(session, new GattWriteRequest(new ByteBuffer(value), option));
             WriteRequested?.Invoke(this, args);
             await args.Done();
@@ -261,12 +274,18 @@ namespace Windows.Devices.Bluetooth.GenericAttributeProfile
 
     public sealed class GattSession
     {
-        public GattSession(string deviceId)
+        /// <summary>
+        /// A phone's session, over an encrypted link (a paired phone) unless told otherwise.
+        /// </summary>
+        public GattSession(string deviceId, bool encrypted = true)
         {
             DeviceId = new BluetoothDeviceId { Id = deviceId };
+            Encrypted = encrypted;
         }
 
         public BluetoothDeviceId DeviceId { get; }
+
+        internal bool Encrypted { get; }
 
         public event TypedEventHandler<GattSession, GattSessionStatusChangedEventArgs> SessionStatusChanged;
 

@@ -63,7 +63,7 @@ namespace LLEAPServices
             {
                 var adapter = await BluetoothAdapter.GetDefaultAsync();
 
-                if (adapter.IsPeripheralRoleSupported)
+                if (adapter != null && adapter.IsPeripheralRoleSupported)
                 {
                     // Create a service with the specified UUID
                     var svcUuid = Guid.Parse($"00000400{BaseGuid}");
@@ -80,6 +80,7 @@ namespace LLEAPServices
                             CharacteristicProperties =
                                 GattCharacteristicProperties.Read | GattCharacteristicProperties.Write | GattCharacteristicProperties.Notify,
                             ReadProtectionLevel = GattProtectionLevel.Plain,
+                            WriteProtectionLevel = GattProtectionLevel.EncryptionRequired,   // Passwords are written here
                             UserDescription = descriptionStr
                         };
 
@@ -308,6 +309,7 @@ namespace LLEAPServices
                             CharacteristicProperties =
                                 GattCharacteristicProperties.Write,
                             ReadProtectionLevel = GattProtectionLevel.Plain,
+                            WriteProtectionLevel = GattProtectionLevel.EncryptionRequired,   // The key is written here
                             UserDescription = "Authentication"
                         };
                         var chAuth = await svcCA.CreateCharacteristicAsync(chAuthenticationUUID, chParameter);
@@ -409,6 +411,7 @@ namespace LLEAPServices
                                 if (!string.IsNullOrEmpty(currentWifi))
                                     rv.WriteString(currentWifi);
                                 chSSIDRecord.NotifyValueAsync(rv.DetachBuffer());
+                                if (request.Option == GattWriteOption.WriteWithResponse) request.Respond();
                                 deferral.Complete();
                                 return;
                         }
@@ -416,7 +419,10 @@ namespace LLEAPServices
                     }
                 }
                 else
+                {
                     command = DataReader.FromBuffer(request.Value).ReadByte();  // A refusal names the command too
+                    if (request.Option == GattWriteOption.WriteWithResponse) request.Respond();
+                }
                 var writer = new DataWriter();
                 if (success)
                 {
@@ -503,9 +509,9 @@ namespace LLEAPServices
                                 }
                             }
                         }
-                        if (request.Option == GattWriteOption.WriteWithResponse) request.Respond();
                     }
                 }
+                if (request.Option == GattWriteOption.WriteWithResponse) request.Respond();
                 if (!done)
                 {
                     writer.WriteByte(0x04);
@@ -652,15 +658,19 @@ namespace LLEAPServices
                         var id = new Guid(new byte[] { tb(0), tb(1), tb(2), tb(3), tb(4), tb(5), tb(6), tb(7), tb(8), tb(9), tb(10), tb(11), tb(12), tb(13), tb(14), tb(15) });
                         if (id == SSIDRecordManager.AuthKey)
                         {
-                            if (authenticatedClients.ContainsKey(args.Session.DeviceId.Id)) authenticatedClients[args.Session.DeviceId.Id] = DateTime.Now;
-                            else
+                            lock (authenticatedClients)
                             {
-                                authenticatedClients.Add(args.Session.DeviceId.Id, DateTime.Now);
-                                args.Session.SessionStatusChanged += Session_SessionStatusChanged;
+                                if (authenticatedClients.ContainsKey(args.Session.DeviceId.Id)) authenticatedClients[args.Session.DeviceId.Id] = DateTime.Now;
+                                else
+                                {
+                                    authenticatedClients.Add(args.Session.DeviceId.Id, DateTime.Now);
+                                    args.Session.SessionStatusChanged += Session_SessionStatusChanged;
+                                }
                             }
                         }
                     }
                 }
+                if (request.Option == GattWriteOption.WriteWithResponse) request.Respond();
                 deferral.Complete();
             }
             catch (Exception exc)
@@ -673,8 +683,9 @@ namespace LLEAPServices
             if (args.Status == GattSessionStatus.Closed)
             {
                 sender.SessionStatusChanged -= Session_SessionStatusChanged;
-                if (authenticatedClients.ContainsKey(sender.DeviceId.Id))
-                    authenticatedClients.Remove(sender.DeviceId.Id);
+                lock (authenticatedClients)
+                    if (authenticatedClients.ContainsKey(sender.DeviceId.Id))
+                        authenticatedClients.Remove(sender.DeviceId.Id);
             }
         }
         private async void ChAuthStatus_ReadRequested(GattLocalCharacteristic sender, Windows.Devices.Bluetooth.GenericAttributeProfile.GattReadRequestedEventArgs args)
@@ -705,8 +716,11 @@ namespace LLEAPServices
         Dictionary<string, DateTime> authenticatedClients = new Dictionary<string, DateTime>();
         bool Authenticated(string clientId)
         {
-            if (!authenticatedClients.ContainsKey(clientId)) return false;
-            return (DateTime.Now - authenticatedClients[clientId]).TotalSeconds < 30;
+            lock (authenticatedClients)
+            {
+                if (!authenticatedClients.ContainsKey(clientId)) return false;
+                return (DateTime.Now - authenticatedClients[clientId]).TotalSeconds < 30;
+            }
         }
     }
 }

@@ -134,7 +134,7 @@ namespace LLEAPServices
             if (Enum.TryParse(request.AppId.ToString(), true, out InstallationManager.InstallationEnum app_enum))
             {
                 InstallationProductInfo info = InstallationManager.Instance.GetInstallation(app_enum);
-                var application = Path.Combine(info.InstallPath, info.MainExecutableRelativeInstallPath);
+                var application = info.InstallPath == null ? null : Path.Combine(info.InstallPath, info.MainExecutableRelativeInstallPath);
 
                 if (File.Exists(application))
                 {
@@ -148,42 +148,45 @@ namespace LLEAPServices
                         if (!request.ForceStart)
                             return Task.FromResult(new LaunchReply { LaunchResult = LaunchReply.Types.LaunchResult.AppAlreadyRunningUseForce, ErrMessage = $"Launching {request.AppId.ToString()} failed since already running and force wasn't specified." });
 
-                        bool process_not_yet_closed = true;
-
-                        // We may have to kill it, let's do that now
-                        for (int retry = 0; retry < 3; retry++)
+                        // We may have to kill them, let's do that now
+                        foreach (Process process in processes)
                         {
-                            try
-                            {
-                                processes[0].Kill();
-                            }
-                            catch (InvalidOperationException)
-                            {
-                                process_not_yet_closed = false; // Already exited
-                                break;
-                            }
-                            catch
-                            {
-                            }
+                            bool process_not_yet_closed = true;
 
-                            try
+                            for (int retry = 0; retry < 3; retry++)
                             {
-                                if (!processes[0].WaitForExit(2000))
-                                    process_not_yet_closed = true;
-                                else
+                                try
                                 {
-                                    process_not_yet_closed = false;
+                                    process.Kill();
+                                }
+                                catch (InvalidOperationException)
+                                {
+                                    process_not_yet_closed = false; // Already exited
                                     break;
                                 }
-                            }
-                            catch
-                            {
-                                process_not_yet_closed = true;
-                            }
-                        }
+                                catch
+                                {
+                                }
 
-                        if (process_not_yet_closed)
-                            return Task.FromResult(new LaunchReply { LaunchResult = LaunchReply.Types.LaunchResult.AlreadyRunningAppCouldNotBeStopped, ErrMessage = $"Launching {request.AppId.ToString()} failed since already running app failed to stop." });
+                                try
+                                {
+                                    if (!process.WaitForExit(2000))
+                                        process_not_yet_closed = true;
+                                    else
+                                    {
+                                        process_not_yet_closed = false;
+                                        break;
+                                    }
+                                }
+                                catch
+                                {
+                                    process_not_yet_closed = true;
+                                }
+                            }
+
+                            if (process_not_yet_closed)
+                                return Task.FromResult(new LaunchReply { LaunchResult = LaunchReply.Types.LaunchResult.AlreadyRunningAppCouldNotBeStopped, ErrMessage = $"Launching {request.AppId.ToString()} failed since already running app failed to stop." });
+                        }
                     }
 
                     if (Launcher.Launch("\"" + application + "\" " + request.Arguments, out string res_message))
@@ -219,7 +222,7 @@ namespace LLEAPServices
                             foreach (Process p in processes)
                             {
                                 string filename = Path.GetFileName(application);
-                                string arguments = wmic($" process where name=\"{filename}\" get CommandLine", filename);
+                                string arguments = wmic($" process where processid={p.Id} get CommandLine", filename);
 
                                 // Arguments will be the rest of the line beyond executeable in case execuatable is the first word
                                 if (!string.IsNullOrEmpty(arguments))
@@ -318,6 +321,10 @@ namespace LLEAPServices
                     WlanClient client = new WlanClient();
                     foreach (WlanClient.WlanInterface wlanIface in client.Interfaces)
                     {
+                        // Only the WLAN interface of this adapter
+                        if (Guid.TryParse(ni.Id, out Guid niGuid) && wlanIface.InterfaceGuid != niGuid)
+                            continue;
+
                         try
                         {
                             var dot11Ssid = wlanIface.CurrentConnection.wlanAssociationAttributes.dot11Ssid;
@@ -512,21 +519,23 @@ namespace LLEAPServices
             // Expected format of output is "CommandLine="DevicesDisplayAndSound.exe""
             ProcessStartInfo psi = new ProcessStartInfo("wmic", cmd) { RedirectStandardOutput = true, UseShellExecute = false, CreateNoWindow = true };
 
-            Process p = new Process() { StartInfo = psi };
-            p.Start();
-            p.WaitForExit();
-
-            if (filter != null)
+            using (Process p = new Process() { StartInfo = psi })
             {
-                while (!p.StandardOutput.EndOfStream)
+                p.Start();
+                p.WaitForExit();
+
+                if (filter != null)
                 {
-                    string line = p.StandardOutput.ReadLine();
-                    if (line.Contains(filter))
-                        return line;
+                    while (!p.StandardOutput.EndOfStream)
+                    {
+                        string line = p.StandardOutput.ReadLine();
+                        if (line.Contains(filter))
+                            return line;
+                    }
                 }
+                else
+                    result = p.StandardOutput.ReadToEnd();
             }
-            else
-                result = p.StandardOutput.ReadToEnd();
 
             return result;
         }

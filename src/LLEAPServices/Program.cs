@@ -72,42 +72,47 @@ namespace LLEAPServices
             }
 
 
-            // Always stop first just to be safe
-            Stop();
-
-            NetworkInterfacesReply nis = new NetworkInterfacesReply();
-            NetworkInterface[] networkInterfaces = NetworkInterface.GetAllNetworkInterfaces();
-            List<IPAddress> ipAddresses = new List<IPAddress>();
-
-            foreach (NetworkInterface networkInterface in networkInterfaces)
+            try
             {
-                // Only IPv4 addresses of interfaces that are up and not loopback, PPP, tunnel, or
-                // named like virtual adapters are advertised; if none qualify, the list is empty.
-                if (networkInterface.OperationalStatus == OperationalStatus.Up && !networkInterface.Name.StartsWith("Local Area Connection*") && !networkInterface.Name.StartsWith("vEthernet") && networkInterface.NetworkInterfaceType != NetworkInterfaceType.Ppp && networkInterface.NetworkInterfaceType != NetworkInterfaceType.Tunnel && networkInterface.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+                // Always stop first just to be safe
+                Stop();
+
+                NetworkInterfacesReply nis = new NetworkInterfacesReply();
+                NetworkInterface[] networkInterfaces = NetworkInterface.GetAllNetworkInterfaces();
+                List<IPAddress> ipAddresses = new List<IPAddress>();
+
+                foreach (NetworkInterface networkInterface in networkInterfaces)
                 {
-                    foreach (UnicastIPAddressInformation ipAddress in networkInterface.GetIPProperties().UnicastAddresses)
+                    // Only IPv4 addresses of interfaces that are up and not loopback, PPP, tunnel, or
+                    // named like virtual adapters are advertised; if none qualify, the list is empty.
+                    if (networkInterface.OperationalStatus == OperationalStatus.Up && !networkInterface.Name.StartsWith("Local Area Connection*") && !networkInterface.Name.StartsWith("vEthernet") && networkInterface.NetworkInterfaceType != NetworkInterfaceType.Ppp && networkInterface.NetworkInterfaceType != NetworkInterfaceType.Tunnel && networkInterface.NetworkInterfaceType != NetworkInterfaceType.Loopback)
                     {
-                        if (ipAddress.Address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
+                        foreach (UnicastIPAddressInformation ipAddress in networkInterface.GetIPProperties().UnicastAddresses)
                         {
-                            ipAddresses.Add(ipAddress.Address);
+                            if (ipAddress.Address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
+                            {
+                                ipAddresses.Add(ipAddress.Address);
+                            }
                         }
                     }
                 }
+
+                // The port advertised here must match the Kestrel listener port in CreateHostBuilder,
+                // or clients that discover this host will connect to nothing.
+                ServiceProfile profile = new ServiceProfile(HostName, "_lleaphost._tcp", 15029, ipAddresses);
+                // Because we took control of this, the library skipped doing this, so do it ourselves
+                SRVRecord srv = profile.Resources[0] as SRVRecord;
+                srv.Target = SrcHostName;
+
+                mdnsAdvertiser = new ServiceDiscovery();
+                mdnsAdvertiser.Advertise(profile);
             }
-
-            // The port advertised here must match the Kestrel listener port in CreateHostBuilder,
-            // or clients that discover this host will connect to nothing.
-            ServiceProfile profile = new ServiceProfile(HostName, "_lleaphost._tcp", 15029, ipAddresses);
-            // Because we took control of this, the library skipped doing this, so do it ourselves
-            SRVRecord srv = profile.Resources[0] as SRVRecord;
-            srv.Target = SrcHostName;
-
-            mdnsAdvertiser = new ServiceDiscovery();
-            mdnsAdvertiser.Advertise(profile);
-
-            // The mutex is thread-owned, so it must be released on the thread that acquired it,
-            // which holds because Start runs synchronously.
-            avoidMultipleStarts.ReleaseMutex();
+            finally
+            {
+                // The mutex is thread-owned, so it must be released on the thread that acquired it,
+                // which holds because Start runs synchronously.
+                avoidMultipleStarts.ReleaseMutex();
+            }
         }
 
         /// <summary>
@@ -130,8 +135,8 @@ namespace LLEAPServices
         public static void Main(string[] args)
         {
             var host = CreateHostBuilder(args).Build();
-            // The run task is not awaited; Main returns, and the process ends, once
-            // Console.ReadLine returns.
+            // Main returns, and the process ends, once a line is read from the console or, where
+            // there is no console input (as a Windows service), once the host stops.
             var _ = host.RunAsync();
 
             var mdns = new MdnsHandler();
@@ -149,7 +154,8 @@ namespace LLEAPServices
             bleServer.Create().Wait();
             var __ = bleServer.Advertise();
 
-            Console.ReadLine();
+            if (Console.ReadLine() == null)
+                _.Wait();
         }
 
         // Additional configuration is required to successfully run gRPC on macOS.

@@ -44,7 +44,7 @@ namespace LLEAPServices.Tests
         private static async Task<GattSession> SignedIn()
         {
             var phone = new GattSession(Guid.NewGuid().ToString());
-            await Characteristic("000001B1").WriteAsync(phone, SSIDRecordManager.AuthKey.ToByteArray());
+            Assert.True(await Characteristic("000001B1").WriteAsync(phone, SSIDRecordManager.AuthKey.ToByteArray()));
             return phone;
         }
 
@@ -74,8 +74,11 @@ namespace LLEAPServices.Tests
             var phone = await SignedIn();
             var wrongKey = new GattSession(Guid.NewGuid().ToString());
             await Characteristic("000001B1").WriteAsync(wrongKey, Guid.NewGuid().ToByteArray());
+            var plainLink = new GattSession(Guid.NewGuid().ToString(), encrypted: false);
+            Assert.False(await Characteristic("000001B1").WriteAsync(plainLink, SSIDRecordManager.AuthKey.ToByteArray()));
 
             Assert.Equal(new byte[] { 0x55 }, await status.ReadAsync(phone));
+            Assert.Equal(new byte[] { 0x00 }, await status.ReadAsync(plainLink));
             Assert.Equal(new byte[] { 0x00 }, await status.ReadAsync(new GattSession(Guid.NewGuid().ToString())));
             Assert.Equal(new byte[] { 0x00 }, await status.ReadAsync(wrongKey));
             phone.Close();
@@ -93,6 +96,10 @@ namespace LLEAPServices.Tests
             var record = SSIDRecordManager.GetRecord(1);
             Assert.Equal(("LabNet", "nurse", "correct-horse-battery"), (record.SSID, record.UserName, record.PW));
             Assert.Equal(new byte[] { 0x80, 0x0A, 0x80 }, await Command(phone, 0x0A, 0));
+            Assert.True(await Characteristic("0000040C").WriteAsync(phone, new byte[] { 0x0A, 0 }));
+            // A password is not taken over a plain link, even from a signed-in phone
+            Assert.False(await Characteristic("0000040C").WriteAsync(new GattSession(phone.DeviceId.Id, encrypted: false), new byte[] { 0x03, 1 }.Concat(Encoding.UTF8.GetBytes(Scrambled("overheard"))).ToArray()));
+            Assert.Equal("correct-horse-battery", SSIDRecordManager.GetRecord(1).PW);
             Assert.Equal(new byte[] { 0x81, 0x07, 1 }, await Command(phone, 0x07, 1));
             Assert.Equal(new byte[] { 0x81, 0x04, 1 }, await Command(new GattSession(Guid.NewGuid().ToString()), 0x04, 1));
             Assert.Same(record, SSIDRecordManager.GetRecord(1));
@@ -134,6 +141,19 @@ namespace LLEAPServices.Tests
 
             Assert.Equal(Encoding.UTF8.GetBytes(Dns.GetHostEntry("localhost").HostName), await Characteristic("000001E1").ReadAsync(phone));
             Assert.Equal(new byte[] { 0 }, await Characteristic("00000405").ReadAsync(phone));
+        }
+
+        [Fact]
+        public async Task WithoutABluetoothAdapterCreateAdvertisesNothing()
+        {
+            Characteristic("000001B2");     // The program's own server is done
+            int advertised = GattServiceProvider.Advertised.Count;
+            using var machine = new TestMachine();
+            machine.Set("LLEAP_NO_BLUETOOTH", "1");
+
+            await new BLEServer().Create();
+
+            Assert.Equal(advertised, GattServiceProvider.Advertised.Count);
         }
 
         [Fact]

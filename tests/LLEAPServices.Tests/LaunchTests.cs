@@ -70,6 +70,9 @@ namespace LLEAPServices.Tests
             Assert.EndsWith(" -x y", second);
             Assert.Null(Running(first));
             Assert.NotNull(Running(second));
+
+            machine.Set("ProgramFiles(x86)", null);
+            Assert.Equal(LaunchResult.AppNotFound, (await Launch(LLEAP_Applications.InstructorApplication)).LaunchResult);
         }
 
         [Fact]

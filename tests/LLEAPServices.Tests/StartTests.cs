@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
@@ -96,6 +97,29 @@ namespace LLEAPServices.Tests
             var first = GattServiceProvider.Advertised.Take(3).ToList();
             Assert.Equal(new[] { "00000400", "000001e0", "000001b0" }.Select(p => Guid.Parse(p + "D746409284E7DAD34863FE4A")), first.Select(p => p.Service.Uuid));
             Assert.All(first, p => Assert.True(p.AdvertisingParameters.IsDiscoverable && p.AdvertisingParameters.IsConnectable));
+        }
+
+        [Fact]
+        public void WithNoConsoleInputTheProgramRunsUntilItIsStopped()
+        {
+            // As a Windows service, with standard input at its end; in a network namespace of its own
+            // so that its port and advertising stay apart from the program under test.
+            var start = new ProcessStartInfo("unshare", "-n dotnet \"" + Path.Combine(AppContext.BaseDirectory, "LLEAPServices.dll") + "\"")
+                { RedirectStandardInput = true, RedirectStandardOutput = true };
+            using var service = Process.Start(start);
+            service.StandardInput.Close();
+            try
+            {
+                for (string line = ""; line != null && !line.Contains("Application started"); line = service.StandardOutput.ReadLine())
+                {
+                }
+                Assert.False(service.WaitForExit(3000));
+            }
+            finally
+            {
+                service.Kill(true);
+                service.WaitForExit();
+            }
         }
 
         /// <summary>
