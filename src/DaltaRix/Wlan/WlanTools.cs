@@ -57,20 +57,20 @@ namespace DaltaRix.Wlan
             {
                 // Channel 1 is 2412 MHz, so subtracting 2407 and dividing by the 5 MHz spacing
                 // gives the channel, e.g. 2437 gives (2437 - 2407) / 5 = 6.
-                retVal = (uint)(f - 2407) / (uint)5;
+                retVal = (f - 2407) / 5;
             }
 
             // Frequency is between 4915 and 4980 MHz (802.11j only).
             else if ((f >= 4915) && (f <= 4980))
             {
-                retVal = (uint)(f - 4000) / (uint)5;
+                retVal = (f - 4000) / 5;
             }
 
             // Frequency is between 5000 and 5900 MHz.
             else if ((f > 5000) && (f < 5900))
             {
                 // For example 5180 gives (5180 - 5000) / 5 = 36.
-                retVal = (uint)(f - 5000) / (uint)5;
+                retVal = (f - 5000) / 5;
             }
 
             // Special case.
@@ -241,11 +241,10 @@ namespace DaltaRix.Wlan
                     _writer.WriteStartElement("WLANProfile", "http://www.microsoft.com/networking/WLAN/profile/v1");
                     // The profile name is the SSID decoded as UTF-8 and written as CDATA, while
                     // the SSID element carries the hex form so non-text bytes still round-trip.
-                    string profileName0 = Encoding.UTF8.GetString(ssid.SSID, 0, (int)ssid.SSIDLength);
+                    profileName = Encoding.UTF8.GetString(ssid.SSID, 0, (int)ssid.SSIDLength);
                     _writer.WriteStartElement("name");
-                    _writer.WriteCData(profileName0);
+                    _writer.WriteCData(profileName);
                     _writer.WriteEndElement();
-                    profileName = profileName0;
 
                     string hexName = ToProfile(ssid);
                     _writer.WriteStartElement("SSIDConfig");
