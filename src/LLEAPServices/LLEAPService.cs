@@ -95,7 +95,7 @@ namespace LLEAPServices
             {
                 for (int i = index - 1; i < maxSSIDRecords - 1; i++)
                     ssidRecords[i] = ssidRecords[i + 1];
-                ssidRecords[31] = null;
+                ssidRecords[maxSSIDRecords - 1] = null;
             }
         }
 
@@ -347,7 +347,7 @@ namespace LLEAPServices
 
                                 foreach (Wlan.WlanBssEntry bssEntry in bssEntries)
                                 {
-                                    if (network.dot11Ssid.SSID.Cast<byte>().SequenceEqual(bssEntry.dot11Ssid.SSID.Cast<byte>()))
+                                    if (network.dot11Ssid.SSID.SequenceEqual(bssEntry.dot11Ssid.SSID))
                                         met.Add(bssEntry);
                                 }
 
@@ -414,11 +414,11 @@ namespace LLEAPServices
             if (theNetwork == null)
                 return Task.FromResult(new ConnectWiFiReply { ConnectWiFiResult = ConnectWiFiReply.Types.ConnectWiFiResult.SsidNotFound, ErrMessage = $"Failed to find the SSID {request.SSID} among the found ones: {foundSSIDs}" });
 
-            if (!WlanTools.CreateProfile(theNetwork.Value.dot11Ssid, null, theNetwork.Value.dot11BssType, theNetwork.Value.dot11DefaultAuthAlgorithm, theNetwork.Value.dot11DefaultCipherAlgorithm, Decrypt(request.SSID, request.EncryptedPassword), out string file, out string xml))
+            if (!WlanTools.CreateProfile(theNetwork.Value.dot11Ssid, null, theNetwork.Value.dot11BssType, theNetwork.Value.dot11DefaultAuthAlgorithm, theNetwork.Value.dot11DefaultCipherAlgorithm, Decrypt(request.SSID, request.EncryptedPassword), out string profileXml, out string profileName))
                 return Task.FromResult(new ConnectWiFiReply { ConnectWiFiResult = ConnectWiFiReply.Types.ConnectWiFiResult.ConnectCallFailed, ErrMessage = "Failed to create SSID profile" });
 
-            theInterface.SetProfile(Wlan.WlanProfileFlags.AllUser, file, true);
-            theInterface.Connect(Wlan.WlanConnectionMode.Profile, Wlan.Dot11BssType.Any, xml);
+            theInterface.SetProfile(Wlan.WlanProfileFlags.AllUser, profileXml, true);
+            theInterface.Connect(Wlan.WlanConnectionMode.Profile, Wlan.Dot11BssType.Any, profileName);
 
             theInterface.Scan();	// Need rescan after explicit connect call
 
@@ -547,12 +547,12 @@ namespace LLEAPServices
             AesCryptoServiceProvider crypto = new AesCryptoServiceProvider();
             crypto.Padding = PaddingMode.Zeros;
             byte[] encryptedDataInBytes = Convert.FromBase64String(data);
-            byte[] IV = Encoding.Unicode.GetBytes(encryptionKey);
-            byte[] encryptKeyInByte = Encoding.Unicode.GetBytes(encryptionKey);
-            Array.Reverse(encryptKeyInByte);
-            ICryptoTransform transform = crypto.CreateDecryptor(IV, encryptKeyInByte);
-            var vv = transform.TransformFinalBlock(encryptedDataInBytes, 0, encryptedDataInBytes.Length);
-            return Encoding.Unicode.GetString(vv).TrimEnd('\0');
+            byte[] keyInBytes = Encoding.Unicode.GetBytes(encryptionKey);
+            byte[] ivInBytes = Encoding.Unicode.GetBytes(encryptionKey);
+            Array.Reverse(ivInBytes);
+            ICryptoTransform transform = crypto.CreateDecryptor(keyInBytes, ivInBytes);
+            var decryptedDataInBytes = transform.TransformFinalBlock(encryptedDataInBytes, 0, encryptedDataInBytes.Length);
+            return Encoding.Unicode.GetString(decryptedDataInBytes).TrimEnd('\0');
         }
     }
 }
