@@ -75,7 +75,7 @@ namespace LLEAPServices
 
                         var descriptionStr = "SSID Record Control Point";                        
                         var chUUID = Guid.Parse($"0000040C{BaseGuid}");
-                        var iparam = new GattLocalCharacteristicParameters
+                        var ssidRecordParams = new GattLocalCharacteristicParameters
                         {
                             CharacteristicProperties =
                                 GattCharacteristicProperties.Read | GattCharacteristicProperties.Write | GattCharacteristicProperties.Notify,
@@ -84,7 +84,7 @@ namespace LLEAPServices
                             UserDescription = descriptionStr
                         };
 
-                        var ch = await svcSSID.CreateCharacteristicAsync(chUUID, iparam);
+                        var ch = await svcSSID.CreateCharacteristicAsync(chUUID, ssidRecordParams);
                         if (ch.Error == BluetoothError.Success)
                         {
                             chSSIDRecord = ch.Characteristic;
@@ -93,16 +93,15 @@ namespace LLEAPServices
                         }
                         else
                             return;
-                        var svcwifiControl = serviceProvider.Service;
                         var wifiControlBLEUUID = Guid.Parse($"0000040D{BaseGuid}");
-                        var wfipwifi = new GattLocalCharacteristicParameters
+                        var wifiControlParams = new GattLocalCharacteristicParameters
                         {
                             CharacteristicProperties =
                                 GattCharacteristicProperties.Write,
                             ReadProtectionLevel = GattProtectionLevel.Plain,
                             UserDescription = "WiFi Control"
                         };
-                        ch = await svcwifiControl.CreateCharacteristicAsync(wifiControlBLEUUID, wfipwifi);
+                        ch = await svcSSID.CreateCharacteristicAsync(wifiControlBLEUUID, wifiControlParams);
                         if (ch.Error == BluetoothError.Success)
                         {
                             chWifiControl = ch.Characteristic;
@@ -112,9 +111,8 @@ namespace LLEAPServices
                         {
                             return;
                         }
-                        var svcWifiState = serviceProvider.Service;
                         var wifiStateBLEUUID = Guid.Parse($"00000403{BaseGuid}");
-                        var wifpwistate = new GattLocalCharacteristicParameters
+                        var wifiStateParams = new GattLocalCharacteristicParameters
                         {
                             CharacteristicProperties =
                                 GattCharacteristicProperties.Read | GattCharacteristicProperties.Notify,
@@ -122,7 +120,7 @@ namespace LLEAPServices
                             UserDescription = "WiFi State"
                         };
 
-                        ch = await svcWifiState.CreateCharacteristicAsync(wifiStateBLEUUID, wifpwistate);
+                        ch = await svcSSID.CreateCharacteristicAsync(wifiStateBLEUUID, wifiStateParams);
                         if (ch.Error == BluetoothError.Success)
                         {
                             chWifiState = ch.Characteristic;
@@ -132,9 +130,8 @@ namespace LLEAPServices
                         {
                             return;
                         }
-                        var svcWifiChannel = serviceProvider.Service;
                         var wifiChannelBLEUUID = Guid.Parse($"00000405{BaseGuid}");
-                        var wfipChannel = new GattLocalCharacteristicParameters
+                        var wifiChannelParams = new GattLocalCharacteristicParameters
                         {
                             CharacteristicProperties =
                                 GattCharacteristicProperties.Read,
@@ -142,7 +139,7 @@ namespace LLEAPServices
                             UserDescription = "WiFi Channel"
                         };
 
-                        ch = await svcWifiChannel.CreateCharacteristicAsync(wifiChannelBLEUUID, wfipChannel);
+                        ch = await svcSSID.CreateCharacteristicAsync(wifiChannelBLEUUID, wifiChannelParams);
                         if (ch.Error == BluetoothError.Success)
                         {
                             chWifiChannel = ch.Characteristic;
@@ -152,9 +149,8 @@ namespace LLEAPServices
                         {
                             return;
                         }
-                        var svcWifiCountry = serviceProvider.Service;
                         var wifiCountryBLEUUID = Guid.Parse($"00000406{BaseGuid}");
-                        var wfipcountry = new GattLocalCharacteristicParameters
+                        var wifiCountryParams = new GattLocalCharacteristicParameters
                         {
                             CharacteristicProperties =
                                 GattCharacteristicProperties.Read | GattCharacteristicProperties.Write,
@@ -162,7 +158,7 @@ namespace LLEAPServices
                             UserDescription = "WiFi Country/region"
                         };
 
-                        ch = await svcWifiCountry.CreateCharacteristicAsync(wifiCountryBLEUUID, wfipcountry);
+                        ch = await svcSSID.CreateCharacteristicAsync(wifiCountryBLEUUID, wifiCountryParams);
                         if (ch.Error == BluetoothError.Success)
                         {
                             chWifiCountry = ch.Characteristic;
@@ -173,9 +169,8 @@ namespace LLEAPServices
                         {
                             return;
                         }
-                        var svcWifiError = serviceProvider.Service;
                         var wifiErrorBLEUUID = Guid.Parse($"00000407{BaseGuid}");
-                        var wfiperror = new GattLocalCharacteristicParameters
+                        var wifiErrorParams = new GattLocalCharacteristicParameters
                         {
                             CharacteristicProperties =
                                 GattCharacteristicProperties.Read | GattCharacteristicProperties.Notify,
@@ -183,7 +178,7 @@ namespace LLEAPServices
                             UserDescription = "WiFi Error Code"
                         };
 
-                        ch = await svcWifiError.CreateCharacteristicAsync(wifiErrorBLEUUID, wfiperror);
+                        ch = await svcSSID.CreateCharacteristicAsync(wifiErrorBLEUUID, wifiErrorParams);
                         if (ch.Error == BluetoothError.Success)
                         {
                             chWifiError = ch.Characteristic;
@@ -193,9 +188,8 @@ namespace LLEAPServices
                         {
                             return;
                         }
-                        var svcWifiIP = serviceProvider.Service;
                         var wifiIPBLEUUID = Guid.Parse($"00000408{BaseGuid}");
-                        var wfipaddress = new GattLocalCharacteristicParameters
+                        var wifiIPParams = new GattLocalCharacteristicParameters
                         {
                             CharacteristicProperties =
                                 GattCharacteristicProperties.Read | GattCharacteristicProperties.Notify,
@@ -203,7 +197,7 @@ namespace LLEAPServices
                             UserDescription = "WiFi IP Address"
                         };
 
-                        ch = await svcWifiIP.CreateCharacteristicAsync(wifiIPBLEUUID, wfipaddress);
+                        ch = await svcSSID.CreateCharacteristicAsync(wifiIPBLEUUID, wifiIPParams);
                         if (ch.Error == BluetoothError.Success)
                         {
                             chWifiIP = ch.Characteristic;
@@ -213,7 +207,6 @@ namespace LLEAPServices
                         {
                             return;
                         }
-                        var svcEthernetState = serviceProvider.Service;
                         var ethernetStateBLEUUID = Guid.Parse($"00000409{BaseGuid}");
                         var parameters = new GattLocalCharacteristicParameters
                         {
@@ -223,7 +216,7 @@ namespace LLEAPServices
                             UserDescription = "Ethernet state"
                         };
 
-                        ch = await svcEthernetState.CreateCharacteristicAsync(ethernetStateBLEUUID, parameters);
+                        ch = await svcSSID.CreateCharacteristicAsync(ethernetStateBLEUUID, parameters);
                         if (ch.Error == BluetoothError.Success)
                         {
                             chEthernetState = ch.Characteristic;
@@ -233,7 +226,6 @@ namespace LLEAPServices
                         {
                             return;
                         }
-                        var svcEthernetIP = serviceProvider.Service;
                         var ethernetIPBLEUUID = Guid.Parse($"0000040A{BaseGuid}");
                         parameters = new GattLocalCharacteristicParameters
                         {
@@ -243,7 +235,7 @@ namespace LLEAPServices
                             UserDescription = "Ethernet IP Addr"
                         };
 
-                        ch = await svcEthernetIP.CreateCharacteristicAsync(ethernetIPBLEUUID, parameters);
+                        ch = await svcSSID.CreateCharacteristicAsync(ethernetIPBLEUUID, parameters);
                         if (ch.Error == BluetoothError.Success)
                         {
                             chEthernetIP = ch.Characteristic;
@@ -402,8 +394,7 @@ namespace LLEAPServices
                                 success = true;
                                 break;
                             case 0x0a: // get the current ssid
-                                var channel = (uint)0;
-                                GetWiFiInfo(out var currentWifi, out channel);
+                                GetWiFiInfo(out var currentWifi, out uint channel);
                                 var rv = new DataWriter();
                                 rv.WriteByte(0x80);
                                 rv.WriteByte(0x0A);
@@ -537,8 +528,7 @@ namespace LLEAPServices
                 using (var writer = new DataWriter())
                 {
                     writer.ByteOrder = ByteOrder.LittleEndian;
-                    var channel = (uint)0;
-                    GetWiFiInfo(out _, out channel);
+                    GetWiFiInfo(out _, out uint channel);
                     writer.WriteByte(Convert.ToByte(channel));
                     var request = await args.GetRequestAsync();
                     request.RespondWithValue(writer.DetachBuffer());
@@ -565,15 +555,13 @@ namespace LLEAPServices
                     {
                         var avail = wlanIface.GetAvailableNetworkList(0);
                         var bss = wlanIface.GetNetworkBssList();
-                        foreach (var na in avail)
+                        foreach (var nw in avail)
                         {
-                            var nw = na;
-                            if (nw.networkConnectable && (((int)nw.flags & 0x1) > 0))
+                            if (nw.networkConnectable && ((nw.flags & Wlan.WlanAvailableNetworkFlags.Connected) > 0))
                             {
                                 var bsss = new List<Wlan.WlanBssEntry>();
-                                foreach(var nb in bss)
+                                foreach(var bssnw in bss)
                                 {
-                                    var bssnw = nb;
                                     if (System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(nw.dot11Ssid.SSID, bssnw.dot11Ssid.SSID))
                                         bsss.Add(bssnw);
                                 }
@@ -651,11 +639,9 @@ namespace LLEAPServices
                 {
                     reader.ByteOrder = ByteOrder.BigEndian;
                     reader.ReadBytes(valarray);
-                    var hex = System.BitConverter.ToString(valarray).Replace("-", string.Empty).ToLower();
-                    Func<int, byte> tb = x => Convert.ToByte(hex.Substring(x * 2, 2), 16);
                     if (valarray.Count() == 16)
                     {
-                        var id = new Guid(new byte[] { tb(0), tb(1), tb(2), tb(3), tb(4), tb(5), tb(6), tb(7), tb(8), tb(9), tb(10), tb(11), tb(12), tb(13), tb(14), tb(15) });
+                        var id = new Guid(valarray);
                         if (id == SSIDRecordManager.AuthKey)
                         {
                             lock (authenticatedClients)
