@@ -77,7 +77,6 @@ namespace LLEAPServices
                 // Always stop first just to be safe
                 Stop();
 
-                NetworkInterfacesReply nis = new NetworkInterfacesReply();
                 NetworkInterface[] networkInterfaces = NetworkInterface.GetAllNetworkInterfaces();
                 List<IPAddress> ipAddresses = new List<IPAddress>();
 
@@ -137,7 +136,7 @@ namespace LLEAPServices
             var host = CreateHostBuilder(args).Build();
             // Main returns, and the process ends, once a line is read from the console or, where
             // there is no console input (as a Windows service), once the host stops.
-            var _ = host.RunAsync();
+            var hostRun = host.RunAsync();
 
             var mdns = new MdnsHandler();
             mdns.Start();
@@ -152,10 +151,10 @@ namespace LLEAPServices
 
             var bleServer = new BLEServer();
             bleServer.Create().Wait();
-            var __ = bleServer.Advertise();
+            _ = bleServer.Advertise();
 
             if (Console.ReadLine() == null)
-                _.Wait();
+                hostRun.Wait();
         }
 
         // Additional configuration is required to successfully run gRPC on macOS.
