@@ -195,20 +195,20 @@ namespace UnifiedTools
         /// </summary>
         public override bool InitializeAutoUpdate(bool startInConfigure = false)
         {
-            string updaterFile = 
+            string updaterFolder = 
                 (this.AutoUpdaterSubPath == null || InstallPath == null) ? InstallPath : 
                 Path.Combine(InstallPath, AutoUpdaterSubPath);
-            if (updaterFile == null && AutoUpdaterSubPath != null)
+            if (updaterFolder == null && AutoUpdaterSubPath != null)
             {
-                updaterFile = AutoUpdaterSubPath;
+                updaterFolder = AutoUpdaterSubPath;
             }
-            if (updaterFile == null)
+            if (updaterFolder == null)
             {
-                updaterFile = Directory.GetCurrentDirectory();
+                updaterFolder = Directory.GetCurrentDirectory();
             }
-            if (updaterFile != null && File.Exists(Path.Combine(updaterFile, "./Updater.txt")))
+            if (updaterFolder != null && File.Exists(Path.Combine(updaterFolder, "./Updater.txt")))
             {
-                string[] data = System.IO.File.ReadAllLines(Path.Combine(updaterFile, "./Updater.txt"));
+                string[] data = System.IO.File.ReadAllLines(Path.Combine(updaterFolder, "./Updater.txt"));
                 string[] cmdArgs = Environment.GetCommandLineArgs();
 
                 List<string> args = new List<string>();
@@ -357,7 +357,7 @@ namespace UnifiedTools
                 {
                     try
                     {
-                        string verStr = (string)(versionKey.GetValue("Version").ToString());
+                        string verStr = versionKey.GetValue("Version").ToString();
                         this.sCurrentVersion = verStr;
 
                         // Anything from "_" onward is cut off, then a version ending in "." gets a
@@ -394,7 +394,7 @@ namespace UnifiedTools
                     {
                         try
                         {
-                            string verStr = (string)(versionKey.GetValue("DisplayVersion").ToString());
+                            string verStr = versionKey.GetValue("DisplayVersion").ToString();
                             this.sCurrentVersion = verStr;
 
                             if (verStr.Contains("_"))
