@@ -1,0 +1,8 @@
+namespace LLEAPServices
+{
+    internal enum TOKEN_TYPE
+    {
+        TokenPrimary = 1,
+        TokenImpersonation
+    }
+}
